@@ -12,16 +12,12 @@ namespace Sql_Database
     {
         public static SqlConnection CreateConnection(string conString)
         {
-            SqlConnection con;
-
             if (String.IsNullOrEmpty(conString))
             {
                 return null;
             }
 
-            con = new SqlConnection(conString);
-
-            return con;
+            return new SqlConnection(conString);
         }
 
         public static SqlDataReader CreateDataReader(string selectCommand, string conString)
