@@ -22,8 +22,6 @@ namespace Sql_Database
 
         public static SqlDataReader CreateDataReader(string selectCommand, string conString)
         {
-            SqlDataReader dataReader;
-
             SqlConnection con = CreateConnection(conString);
             con.Open();
 
@@ -32,8 +30,7 @@ namespace Sql_Database
                 SqlDataAdapter da = new SqlDataAdapter(selectCommand, con);
                 // CloseConnection ties the connection's lifetime to the reader, so the caller must
                 // dispose the reader to release the connection.
-                dataReader = da.SelectCommand.ExecuteReader(CommandBehavior.CloseConnection);
-                return dataReader;
+                return da.SelectCommand.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch
             {
